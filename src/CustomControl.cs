@@ -689,7 +689,7 @@ namespace Prisavia.Scs.WinUI
         }
 
 		/// <summary>
-		/// Holds the last requested visibility separately from base.Visible.
+		/// Holds the last requested visibility; reading Visible brings it in line with base.Visible.
 		/// </summary>
 		private bool _visible = true;
         [Browsable(false)]
@@ -703,12 +703,11 @@ namespace Prisavia.Scs.WinUI
             }
             get
             {
-				// If base.Visible has drifted from the requested value, reading the property
-				// pushes the requested value back and repaints before returning.
+				// If base.Visible has drifted from the requested value (Hide, Show or base.Visible),
+				// reading the property takes the actual value and leaves the label as it is.
 				if (base.Visible != _visible)
 				{
-					base.Visible = _visible;
-					this.Invalidate();
+					_visible = base.Visible;
 				}
                 return base.Visible;
             }

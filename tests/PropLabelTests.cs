@@ -27,7 +27,7 @@ namespace Prisavia.Scs.WinUI.Tests
         }
 
         [Fact]
-        public void LabelKeepsItsFixedSizeAndRequestedVisibility()
+        public void LabelKeepsItsFixedSizeAndReportsItsVisibility()
         {
             PropLabel label = new PropLabel();
             label.PropComment = new string('x', 200);
@@ -35,7 +35,7 @@ namespace Prisavia.Scs.WinUI.Tests
 
             label.Visible = false;
             ((Control)label).Visible = true;
-            Assert.False(label.Visible);
+            Assert.True(label.Visible);
         }
 
         [Fact]
