@@ -24,8 +24,7 @@ namespace Prisavia.Scs.WinUI
             pc.TypeName = FacadeName;
             pc.MethodName = "GetAllSystems";
             pc.Parameters.Add(new Parameter("SubsysId", sysId));
-            DataTable dt = BaseFactory.Invoke<DataTable>(pc);
-            return dt;
+            return BaseFactory.Invoke<DataTable>(pc);
         }
 
         public static ICommonFacade Facade
@@ -38,8 +37,7 @@ namespace Prisavia.Scs.WinUI
         /// </summary>
         public static DataTable GetSubsystems()
         {
-            DataTable dt = BaseFactory.GetInstance().GetAllSubsystems();
-            return dt;
+            return BaseFactory.GetInstance().GetAllSubsystems();
         }
     }
 }
