@@ -739,10 +739,9 @@ namespace Prisavia.Scs.WinUI
         internal static System.Collections.IDictionary GetFilterProperties(System.Collections.IDictionary properties)
         {
             //影藏属性
-            System.Collections.Generic.Dictionary<string, Object> removeItems = null;
             // A Dictionary is used only as a name list; its values are unused and a duplicate name
             // would make Add throw.
-            removeItems = new System.Collections.Generic.Dictionary<string, Object>();
+            System.Collections.Generic.Dictionary<string, Object> removeItems = new System.Collections.Generic.Dictionary<string, Object>();
             removeItems.Add("AutoScaleMode", null);
             removeItems.Add("AccessibleDescription", null);
             removeItems.Add("AccessibleName", null);
